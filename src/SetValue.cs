@@ -66,9 +66,9 @@ namespace SetValue
 			if(this.ProgramCode.Count == 1)
 			{
 				dlg.ProgramCode.Clear();
-				foreach (string ans in this.ProgramCode)
+				foreach (string line in this.ProgramCode)
 				{
-					dlg.ProgramCode.Add(ans);
+					dlg.ProgramCode.Add(line);
 				}
 			}
 			
@@ -77,9 +77,9 @@ namespace SetValue
 			{
 				// Stored command and hint change only on OK; Cancel leaves both untouched.
 				this.ProgramCode.Clear();
-				foreach (string ans in dlg.ProgramCode)
+				foreach (string line in dlg.ProgramCode)
 				{
-					this.ProgramCode.Add(ans);
+					this.ProgramCode.Add(line);
 				}
 				Hint = dlg.Hint;
 			}
